@@ -118,6 +118,7 @@ public class GameModel : MonoBehaviour
 
     void Awake()
     {
+        device_iPad = SystemInfo.deviceModel.Contains("iPad");
         Application.targetFrameRate = 60;
         instance = this;
         LoadAll();
