@@ -57,10 +57,7 @@ public class HomeScreen : MonoBehaviour
 
         if(GameModel.showHomeScreen)
         {
-            foreach (var item in animationTiles)
-            {
-                StartCoroutine(SetActiveAfterTime(animationCooldown, 0));
-            }
+            StartCoroutine(SetActiveAfterTime(animationCooldown, 0));
         }
 
     }
