@@ -149,6 +149,7 @@ namespace UnityEngine
 
         private static void Remove(GameObject gameObject)
         {
+            gameObject.SetActive(false);
             gameObject.transform.SetParent(null);
             foreach (GameObject inTree in gameObject.GetComponentsInChildren<Transform>(true).Select(t => t.gameObject))
             {
