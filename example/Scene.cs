@@ -346,14 +346,14 @@ public class Scene
         return read && row >= 0 && row < 10 && column >= 0 && column < 8 ? tiles[row, column] : null;
     }
 
-    private string Label(Sprite sprite)
+    private string Describe(Sprite sprite)
     {
         return sprite == null ? "-" : sprite == emptyTile ? "." : labels[sprite];
     }
 
-    private string Label(GameObject gameObject)
+    private string Describe(GameObject gameObject)
     {
-        return Label(gameObject.GetComponent<Image>().sprite);
+        return Describe(gameObject.GetComponent<Image>().sprite);
     }
 
     // what shows, as text, with the sounds played since the last print
@@ -370,7 +370,7 @@ public class Scene
             text.AppendLine($"home tiles shown: {shown.Length} of 25");
             for (int i = 0; i < shown.Length; i += 5)
             {
-                text.AppendLine("  " + string.Join(" ", shown.Skip(i).Take(5).Select(Label)));
+                text.AppendLine("  " + string.Join(" ", shown.Skip(i).Take(5).Select(Describe)));
             }
             text.AppendLine("start button: " + (startButton.gameObject.activeSelf ? "shown" : "not yet"));
         }
@@ -386,7 +386,7 @@ public class Scene
         }
         else if (screen == "loading")
         {
-            text.AppendLine($"loading: {loading.levelText.text} {loading.subtitleText.text} ({Label(loading.upperLoading)})");
+            text.AppendLine($"loading: {loading.levelText.text} {loading.subtitleText.text} ({Describe(loading.upperLoading)})");
         }
         else
         {
@@ -396,8 +396,8 @@ public class Scene
             {
                 IEnumerable<Image> onTile = tile.gameObject.GetComponentsInChildren<Image>(false).Skip(1)
                     .Concat(tile.spawnedClone == null ? new Image[0] : new[] { tile.spawnedClone.GetComponent<Image>() });
-                cells[(int)tile.arrayPos.y, (int)tile.arrayPos.x] = Label(tile.GetComponent<Image>().sprite)
-                    + string.Concat(onTile.Select(image => "+" + Label(image.sprite)));
+                cells[(int)tile.arrayPos.y, (int)tile.arrayPos.x] = Describe(tile.GetComponent<Image>().sprite)
+                    + string.Concat(onTile.Select(image => "+" + Describe(image.sprite)));
             }
             int[] widths = Enumerable.Range(0, 8).Select(column => Enumerable.Range(0, 10).Max(row => cells[row, column].Length) + 1).ToArray();
             text.AppendLine("    " + string.Concat(Enumerable.Range(0, 8).Select(column => column.ToString().PadRight(widths[column]))).TrimEnd());
@@ -411,13 +411,13 @@ public class Scene
                 text.AppendLine($"complete: {model.levelCompleteText.text} {model.levelCompleteSubtext.text}");
             }
             string next = nextButton.interactable ? "next" : nextButton.GetComponent<Image>().color == Color.clear ? "next hidden" : "next grey, disabled";
-            text.AppendLine($"buttons: restart ({Label(restartButton.gameObject)}) · {next} ({Label(nextButton.gameObject)}) · home ({Label(homeButton.gameObject)})");
+            text.AppendLine($"buttons: restart ({Describe(restartButton.gameObject)}) · {next} ({Describe(nextButton.gameObject)}) · home ({Describe(homeButton.gameObject)})");
         }
 
         if (GameModel.showSettings)
         {
             Text hapticLabel = hapticToggle.GetComponentInChildren<Text>();
-            text.AppendLine($"settings ({Label(model.topBarSettingsButton.GetComponent<SettingsWindow>().ribbonOrnament)}): sound {(soundToggle.isOn ? "on" : "off")} · "
+            text.AppendLine($"settings ({Describe(model.topBarSettingsButton.GetComponent<SettingsWindow>().ribbonOrnament)}): sound {(soundToggle.isOn ? "on" : "off")} · "
                 + $"haptic {(hapticToggle.isOn ? "on" : "off")}{(hapticToggle.interactable ? string.Empty : " (disabled)")} · label \"{hapticLabel.text.Replace("\n", "/")}\"");
         }
 
