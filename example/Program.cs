@@ -27,6 +27,6 @@ while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
         continue;
     }
     Console.WriteLine("> " + line.Trim());
-    Console.Write(scene.Do(line) ? scene.Screen() : Scene.commands + "\n");
+    Console.Write(scene.Do(line, Console.Write) ? scene.Screen() : Scene.commands + "\n");
 }
 scene.Do("quit");

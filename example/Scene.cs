@@ -264,10 +264,11 @@ public class Scene
     }
 
     public const string commands = "commands: start | level N | drag r,c r,c ... | restart | next | home | "
-        + "settings open|close|sound|haptic | wait S | quit";
+        + "settings open|close|sound|haptic | wait S | pause | quit";
 
-    // one typed command, as a player's tap or drag, then the frames that its animation needs; false if unreadable
-    public bool Do(string line)
+    // one typed command, as a player's tap or drag, then the frames that its animation needs; false if unreadable.
+    // print, if given, gets the loading screen that shows on the way to a level
+    public bool Do(string line, Action<string> print = null)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string word = words.Length == 0 ? string.Empty : words[0];
@@ -286,7 +287,7 @@ public class Scene
         if (word == "level" && int.TryParse(argument, out int level) && level >= 0 && level <= 80)
         {
             Tap(levelButtons[level], pointer);
-            Engine.Run(4);
+            RunLoading(print);
         }
         else if (word == "drag" && words.Length >= 2 && words.Skip(1).All(step => Cell(step) != null))
         {
@@ -313,7 +314,18 @@ public class Scene
         {
             Button button = word == "start" ? startButton : word == "restart" ? restartButton : word == "next" ? nextButton : homeButton;
             Tap(button, pointer);
-            Engine.Run(word == "next" ? 4 : 1);
+            if (word == "next")
+            {
+                RunLoading(print);
+            }
+            else
+            {
+                Engine.Run(1);
+            }
+        }
+        else if (line.Trim() == "pause")
+        {
+            Engine.Pause();
         }
         else if (line.Trim() == "quit")
         {
@@ -324,6 +336,17 @@ public class Scene
             return false;
         }
         return true;
+    }
+
+    // the loading screen shows about 1 s after the tap, the level after 4 s
+    private void RunLoading(Action<string> print)
+    {
+        Engine.Run(1);
+        if (loading.gameObject.activeSelf)
+        {
+            print?.Invoke(Screen());
+        }
+        Engine.Run(3);
     }
 
     private static void Tap(IPointerClickHandler target, PointerEventData pointer)
