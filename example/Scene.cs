@@ -365,8 +365,8 @@ public class Scene
     private Tiles Cell(string rowComma)
     {
         string[] parts = rowComma.Split(',');
-        bool read = parts.Length == 2 & int.TryParse(parts[0], out int row) & int.TryParse(parts[1], out int column);
-        return read && row >= 0 && row < 10 && column >= 0 && column < 8 ? tiles[row, column] : null;
+        return parts.Length == 2 && int.TryParse(parts[0], out int row) && int.TryParse(parts[1], out int column)
+            && row >= 0 && row < 10 && column >= 0 && column < 8 ? tiles[row, column] : null;
     }
 
     private string Describe(Sprite sprite)

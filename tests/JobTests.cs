@@ -93,6 +93,7 @@ public class JobTests : Game
     public void J5_DraggingLaysStraightPiecesCornersAndCrossings()
     {
         Play(2);
+        Assert.False(scene.Do("drag 8"));
         Do("drag 8,0 7,0 6,0 5,0 4,0 3,0 3,1 3,2 3,3 3,4 4,4 5,4 5,3 5,2 6,2 7,2 8,2 8,3 8,4 8,5 8,6 8,7");
         RibbonPhysics blue = Ribbon("blue");
 
