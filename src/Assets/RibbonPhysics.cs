@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -81,8 +80,6 @@ public class RibbonPhysics : MonoBehaviour {
   public GameObject spawnDownVert;
   public GameObject spawnUpHori;
   public GameObject spawnUpVert;
-
-  private static Action<Sprite> ad;
 
 
   private void Awake() {
@@ -214,22 +211,16 @@ public class RibbonPhysics : MonoBehaviour {
 
   public Vector2 InvertArrayPos(Vector2 pos) {
 
-    Vector2 returnPos = new Vector2(7 - pos.x, 9 - pos.y);
-
-    return returnPos;
+    return new Vector2(7 - pos.x, 9 - pos.y);
 
   }
 
 
   public Tiles FindMirroredTile(Tiles pressedTile) {
 
-    Vector2 tempArr = pressedTile.arrayPos;
+    Vector2 invVec = new Vector2(7 - pressedTile.arrayPos.x, 9 - pressedTile.arrayPos.y);
 
-    Vector2 invVec = new Vector2(7 - tempArr.x, 9 - tempArr.y);
-
-    GameObject parentOwn = transform.parent.gameObject;
-
-    GameObject foundGo = parentOwn.transform.Find("Row" + (invVec.y + 1) + "/gt" + (invVec.x + 1)).gameObject;
+    GameObject foundGo = transform.parent.Find("Row" + (invVec.y + 1) + "/gt" + (invVec.x + 1)).gameObject;
 
     if (foundGo != null) {
       return foundGo.GetComponent<Tiles>();
@@ -303,13 +294,10 @@ public class RibbonPhysics : MonoBehaviour {
   // get right sprites
   public Sprite GetCorrectSprite(Tiles pressedTile) {
 
-    Vector2 pressedTileArrayPos = pressedTile.arrayPos;
-
-
     // identifies which sprite to set and the direction
     if (!isFlipped) {
 
-      if (pressedTileArrayPos.x == relativePos.x && pressedTileArrayPos.y == relativePos.y - 1) {
+      if (pressedTile.arrayPos.x == relativePos.x && pressedTile.arrayPos.y == relativePos.y - 1) {
 
         // corners were named based on user perspective and address flipped ribbon
         if (lastPos.x < relativePos.x) { // left
