@@ -83,8 +83,7 @@ public class HomeScreen : MonoBehaviour
     {   
         if(showStartButton == true)
         {
-            Text myText = startButton.GetComponent<Text>();
-            myText.GetComponent<Text>().color = Color.Lerp(Color.clear, Color.white, Time.time / lerpDuration);
+            startButton.GetComponent<Text>().color = Color.Lerp(Color.clear, Color.white, Time.time / lerpDuration);
         }
     }
 }
