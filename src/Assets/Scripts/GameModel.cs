@@ -138,11 +138,11 @@ public class GameModel : MonoBehaviour
             playArea.transform.localPosition = new Vector3(playArea.transform.localPosition.x + 420f, playArea.transform.localPosition.y, playArea.transform.localPosition.z);
             
             GameObject scrollView = levelSelectArea.gameObject.transform.Find("Scroll View").gameObject;
-            GameObject blackLineTopPlayArea = levelSelectArea.gameObject.transform.Find("blackLineTop").gameObject;
-            GameObject blackLineBottomPlayArea = levelSelectArea.gameObject.transform.Find("blackLineBottom").gameObject;
+            GameObject blackLineTopLevelSelect = levelSelectArea.gameObject.transform.Find("blackLineTop").gameObject;
+            GameObject blackLineBottomLevelSelect = levelSelectArea.gameObject.transform.Find("blackLineBottom").gameObject;
             SetWidth(scrollView, 1500f);
-            SetWidth(blackLineTopPlayArea, 852f);
-            SetWidth(blackLineBottomPlayArea, 852f);
+            SetWidth(blackLineTopLevelSelect, 852f);
+            SetWidth(blackLineBottomLevelSelect, 852f);
 
             GameObject blackLineTop = playArea.gameObject.transform.Find("blackLineTop").gameObject;
             GameObject blackLineBottom = playArea.gameObject.transform.Find("blackLineBottom").gameObject;
