@@ -48,9 +48,9 @@ public class Scene
         HomeScreen homeScreen = home.AddComponent<HomeScreen>();
         Node("backGroundPattern", home, 1136);
         Node("blackLine", home, 640);
-        for (int i = 0; i < 25; i++)
+        for (int i = 0; i < homeTiles.Length; i++)
         {
-            homeTiles[i] = Picture(home, (i + 1).ToString(), Sprite("", homeKinds[i % 6]));
+            homeTiles[i] = Picture(home, (i + 1).ToString(), Sprite("", homeKinds[i % homeKinds.Length]));
             homeTiles[i].tag = "animationTiles";
             homeTiles[i].AddComponent<HomeScreenAnimationTile>();
         }
@@ -64,7 +64,7 @@ public class Scene
         GameObject scroll = Node("Scroll View", select, 640);
         Node("blackLineTop", select, 640);
         Node("blackLineBottom", select, 640);
-        for (int level = 0; level <= 80; level++)
+        for (int level = 0; level < levelButtons.Length; level++)
         {
             GameObject button = Picture(scroll, "Level" + level, Sprite("", "level_button"));
             LevelSelectButton script = button.AddComponent<LevelSelectButton>();
@@ -284,7 +284,7 @@ public class Scene
             pointer = null;
         }
 
-        if (word == "level" && int.TryParse(argument, out int level) && level >= 0 && level <= 80)
+        if (word == "level" && int.TryParse(argument, out int level) && level >= 0 && level < levelButtons.Length)
         {
             Tap(levelButtons[level], pointer);
             RunLoading(print);
@@ -390,7 +390,7 @@ public class Scene
         if (screen == "home")
         {
             GameObject[] shown = homeTiles.Where(tile => tile.activeSelf).ToArray();
-            text.AppendLine($"home tiles shown: {shown.Length} of 25");
+            text.AppendLine($"home tiles shown: {shown.Length} of {homeTiles.Length}");
             for (int i = 0; i < shown.Length; i += 5)
             {
                 text.AppendLine("  " + string.Join(" ", shown.Skip(i).Take(5).Select(Describe)));
