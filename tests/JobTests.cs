@@ -5,13 +5,13 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// one short test for each job of ../shared/JOBS.md
+// one short test for each thing the player does
 public class JobTests : Game
 {
     private const string settingsOn = "settingMusic=1 settingSoundFX=1 settingTaptic=1 hasSeenRatebox=0 settingGrid=0";
 
     [Fact]
-    public void J1_LaunchLoadsProgressLaysOutTheLevelAndShowsTheHomeTilesOneByOne()
+    public void LaunchLoadsProgressLaysOutTheLevelAndShowsTheHomeTilesOneByOne()
     {
         Saved("lvlCurrent=2 lvlUnlockedUntil=3 settingMusic=1 settingSoundFX=1 settingTaptic=0 hasSeenRatebox=0 settingGrid=0");
         Launch(seconds: 5.9f);
@@ -33,7 +33,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J2_StartLeavesHomeForLevelSelect()
+    public void StartLeavesHomeForLevelSelect()
     {
         Launch();
         Do("start");
@@ -44,7 +44,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J3_LevelSelectGreysLockedLevelsAndStartsOnlyUnlockedOnes()
+    public void LevelSelectGreysLockedLevelsAndStartsOnlyUnlockedOnes()
     {
         Saved("lvlCurrent=0 lvlUnlockedUntil=1 " + settingsOn);
         Launch();
@@ -65,7 +65,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J4_LoadingShowsTheLevelThenLaysItOutAndCloses()
+    public void LoadingShowsTheLevelThenLaysItOutAndCloses()
     {
         Saved("lvlCurrent=0 lvlUnlockedUntil=1 " + settingsOn);
         Launch();
@@ -90,7 +90,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J5_DraggingLaysStraightPiecesCornersAndCrossings()
+    public void DraggingLaysStraightPiecesCornersAndCrossings()
     {
         Play(2);
         Assert.False(scene.Do("drag 8"));
@@ -108,7 +108,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J6_CoveringTheLastCheckpointCompletesTheLevelOnceAndUnlocksTheNext()
+    public void CoveringTheLastCheckpointCompletesTheLevelOnceAndUnlocksTheNext()
     {
         Play(0);
         Do("drag 9,0 8,0 7,0 6,0 6,1 6,2 6,3 6,4 6,5 6,6 6,7 7,7");
@@ -124,7 +124,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J7_RestartClearsTheRibbonsAndLaysTheLevelOutAgain()
+    public void RestartClearsTheRibbonsAndLaysTheLevelOutAgain()
     {
         Play(2);
         Do("drag 8,0 7,0 6,0 5,0");
@@ -145,7 +145,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J8_NextIsDisabledUntilUnlockedAndHiddenOnTheLastLevel()
+    public void NextIsDisabledUntilUnlockedAndHiddenOnTheLastLevel()
     {
         Play(0);
         Assert.False(scene.nextButton.interactable);
@@ -165,7 +165,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J9_HomeGoesBackToLevelSelect()
+    public void HomeGoesBackToLevelSelect()
     {
         Play(0);
         Do("home");
@@ -177,7 +177,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J10_SettingsSlideInToggleAndSaveAtOnceAndHapticIsNotOfferedOnAndroid()
+    public void SettingsSlideInToggleAndSaveAtOnceAndHapticIsNotOfferedOnAndroid()
     {
         Launch();
         Do("settings open");
@@ -206,7 +206,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J11_ProgressAndSettingsSurviveARestartSavedOnPauseAndQuit()
+    public void ProgressAndSettingsSurviveARestartSavedOnPauseAndQuit()
     {
         Saved("lvlCurrent=0 lvlUnlockedUntil=3 " + settingsOn);
         Launch();
@@ -225,7 +225,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J12_TheRatePromptShowsOnceAtLevel15AcrossRestarts()
+    public void TheRatePromptShowsOnceAtLevel15AcrossRestarts()
     {
         int shown = RateBox.Instance.timesShown;
         Play(15);
@@ -239,7 +239,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J13_OnAnIPadTheLayoutWidensAndTheHomeTilesAlwaysSound()
+    public void OnAnIPadTheLayoutWidensAndTheHomeTilesAlwaysSound()
     {
         Saved("lvlCurrent=0 lvlUnlockedUntil=0 settingMusic=1 settingSoundFX=0 settingTaptic=1 hasSeenRatebox=0 settingGrid=0");
         Launch("iPad");
