@@ -218,7 +218,7 @@ public class RibbonPhysics : MonoBehaviour {
 
   public Tiles FindMirroredTile(Tiles pressedTile) {
 
-    Vector2 invVec = new Vector2(7 - pressedTile.arrayPos.x, 9 - pressedTile.arrayPos.y);
+    Vector2 invVec = InvertArrayPos(pressedTile.arrayPos);
 
     GameObject foundGo = transform.parent.Find("Row" + (invVec.y + 1) + "/gt" + (invVec.x + 1)).gameObject;
 
