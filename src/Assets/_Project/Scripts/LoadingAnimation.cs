@@ -122,7 +122,7 @@ public class LoadingAnimation : MonoBehaviour
 
         if(lowerLoading.transform.localPosition.y <= lowerFinPos.y) 
         {
-            lowerLoading.transform.localPosition = new Vector3(lowerStartPos.x, lowerLoading.transform.localPosition.y - (Time.deltaTime * lowerSpeed), lowerStartPos.z);
+            lowerLoading.transform.localPosition = new Vector3(lowerStartPos.x, lowerLoading.transform.localPosition.y + (Time.deltaTime * lowerSpeed), lowerStartPos.z);
         }
         else
         {
