@@ -9,6 +9,7 @@ public class HomeScreen : MonoBehaviour
     public float animationCooldown = 0.3f;
     public float lerpDuration = 2.0f;
     public bool showStartButton = false;
+    private float startButtonShownTime;
 
     void Awake()
     {
@@ -36,6 +37,7 @@ public class HomeScreen : MonoBehaviour
         {
             startButton.SetActive(true);
             showStartButton = true;
+            startButtonShownTime = Time.time;
         }
 
         if(n < 25)
@@ -83,7 +85,7 @@ public class HomeScreen : MonoBehaviour
     {   
         if(showStartButton == true)
         {
-            startButton.GetComponent<Text>().color = Color.Lerp(Color.clear, Color.white, Time.time / lerpDuration);
+            startButton.GetComponent<Text>().color = Color.Lerp(Color.clear, Color.white, (Time.time - startButtonShownTime) / lerpDuration);
         }
     }
 }
